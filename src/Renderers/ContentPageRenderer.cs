@@ -13,6 +13,8 @@ using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
 using Color = Xamarin.Forms.Color;
 
+[assembly: ExportRenderer(typeof(NavigationPage), typeof(Velrivel.App.Droid.Renderers.ContentPageRenderer))]
+
 namespace Velrivel.App.Droid.Renderers
 {
     public class ContentPageRenderer : NavigationPageRenderer
