@@ -75,11 +75,18 @@ namespace Velrivel.App.Droid.Renderers
 
         protected override System.Threading.Tasks.Task<bool> OnPopViewAsync(Xamarin.Forms.Page page, bool animated)
         {
-            // Drops the popped page's colour, then restores the one below it. Each pop expects a
-            // matching earlier push and an entry still left underneath.
+            // Drops the popped page's colour, then restores the one below it, or the setting once
+            // the root page is shown again.
             ColorHierachy.RemoveAt(ColorHierachy.Count - 1);
 
-            MainActivity.Instance.UpdateStatusBarColor(ColorHierachy[ColorHierachy.Count - 1]);
+            if (ColorHierachy.Count == 0)
+            {
+                MainActivity.Instance.UpdateStatusBarColor();
+            }
+            else
+            {
+                MainActivity.Instance.UpdateStatusBarColor(ColorHierachy[ColorHierachy.Count - 1]);
+            }
 
             return base.OnPopViewAsync(page, animated);
         }
