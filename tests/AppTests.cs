@@ -1,5 +1,7 @@
 using System.Threading.Tasks;
+using Android.Content.PM;
 using Velrivel.App.Droid;
+using Velrivel.App.Droid.Helpers;
 using Velrivel.AppLogic.Base;
 using Velrivel.Views.Base;
 using Xamarin.Forms;
@@ -19,5 +21,21 @@ public class AppTests
         await navigation.PopAsync();
         Assert.Equal(unchecked((int)0xFFFF0000), MainActivity.Instance.Window.StatusBarColor);
         await navigation.PopAsync();
+    }
+
+    [Fact]
+    public void PermissionAnswersReachTheirCallbacks()
+    {
+        var answers = new bool?[3];
+        var both = new[] { "camera", "location" };
+        MainActivity.Main();
+        var activity = MainActivity.Instance;
+        RequestPermissionsHelper.RequestPermission("camera", granted => answers[0] = granted);
+        RequestPermissionsHelper.RequestPermissions(both, granted => answers[1] = granted);
+        activity.OnRequestPermissionsResult(1, both, new[] { Permission.Granted, Permission.Denied });
+        activity.OnRequestPermissionsResult(0, new[] { "camera" }, new[] { Permission.Granted });
+        RequestPermissionsHelper.RequestPermission("camera", granted => answers[2] = granted);
+        activity.OnRequestPermissionsResult(0, new string[0], new Permission[0]);
+        Assert.Equal(new bool?[] { true, false, false }, answers);
     }
 }

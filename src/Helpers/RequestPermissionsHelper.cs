@@ -40,8 +40,8 @@ namespace Velrivel.App.Droid.Helpers
                 var callback = _requests[requestCode];
                 _requests.Remove(requestCode);
                 // The callback gets true only when every entry is Granted. An empty result array
-                // also gives true.
-                callback?.Invoke(grantResults.All(x => x == Permission.Granted));
+                // (a cancelled request) gives false.
+                callback?.Invoke(grantResults.Length > 0 && grantResults.All(x => x == Permission.Granted));
             }
         }
     }
