@@ -32,10 +32,10 @@ public class AppTests
         var activity = MainActivity.Instance;
         RequestPermissionsHelper.RequestPermission("camera", granted => answers[0] = granted);
         RequestPermissionsHelper.RequestPermissions(both, granted => answers[1] = granted);
-        activity.OnRequestPermissionsResult(1, both, new[] { Permission.Granted, Permission.Denied });
         activity.OnRequestPermissionsResult(0, new[] { "camera" }, new[] { Permission.Granted });
         RequestPermissionsHelper.RequestPermission("camera", granted => answers[2] = granted);
-        activity.OnRequestPermissionsResult(0, new string[0], new Permission[0]);
+        activity.OnRequestPermissionsResult(2, new string[0], new Permission[0]);
+        activity.OnRequestPermissionsResult(1, both, new[] { Permission.Granted, Permission.Denied });
         Assert.Equal(new bool?[] { true, false, false }, answers);
     }
 }

@@ -24,9 +24,9 @@ namespace Velrivel.App.Droid.Helpers
 
         public static void RequestPermissions(string[] permissions, Action<bool> callback)
         {
-            // The request code is the number of pending requests at call time. Results are routed
+            // The request code is one above the highest pending code. Results are routed
             // by matching the code Android passes back against these keys.
-            var requestCode = _requests.Keys.Count;
+            var requestCode = _requests.Keys.DefaultIfEmpty(-1).Max() + 1;
             _requests.Add(requestCode, callback);
             Activity.RequestPermissions(permissions, requestCode);
         }
