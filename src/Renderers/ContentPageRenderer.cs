@@ -27,8 +27,7 @@ namespace Velrivel.App.Droid.Renderers
         static AndroidX.AppCompat.Widget.Toolbar GetToolbar()
         {
             var mainActivity = CrossCurrentActivity.Current?.Activity as MainActivity;
-            var activity = mainActivity as Android.App.Activity;
-            return activity?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
+            return mainActivity?.FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.toolbar);
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<NavigationPage> e)
@@ -45,7 +44,6 @@ namespace Velrivel.App.Droid.Renderers
                 // The file name is built from the configured app id. Only container mode loads a
                 // logo.
                 var logo = new BitmapDrawable(Interface.File.LoadFile($"{Velrivel.AppLogic.Base.App.I.Config.AppId}_navbar_logo.png"));
-                var toolbar = FindViewById(Resource.Id.toolbar);
 
                 var logoImageView = (ImageView)FindViewById(Resource.Id.navbarLogoImageView);
                 logoImageView.SetImageDrawable(logo);
